@@ -154,7 +154,7 @@ namespace AppGenGUI
 					}
 					else
 					{
-						res[0].Nodes.Insert(tNode.Nodes.IndexOfKey("Messages"), (TreeNode)tNode.Clone());
+						res[0].Nodes.Insert(Math.Max(res[0].Nodes.IndexOfKey("Messages"), 0), (TreeNode)tNode.Clone());
 						checkDupeParents(tNode.Parent.LastNode, res[0]);
 					}
 					break;
