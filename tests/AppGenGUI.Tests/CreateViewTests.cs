@@ -7,11 +7,11 @@ using Xunit;
 public class CreateViewTests
 {
     // Drags a node onto Create View as the program joins DragEnter and DragDrop, giving the effect.
-    static DragDropEffects Drop(Harness h, TreeNode node, bool drop = true)
+    static DragDropEffects Drop(Harness h, TreeNode node)
     {
         DragEventArgs e = new DragEventArgs(new DataObject(node), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
         h.Call("tvOutput_DragEnter", null, e);
-        if (drop && e.Effect == DragDropEffects.Move)
+        if (e.Effect == DragDropEffects.Move)
             h.Call("tvOutput_DragDrop", null, e);
         return e.Effect;
     }
