@@ -364,6 +364,7 @@ namespace AppGenGUI
 				ValidationEventHandler eventHandler = new ValidationEventHandler (ShowCompileErrors);
 				
 				XmlSchema schema = XmlSchema.Read(schemaReader, eventHandler);
+				schemaReader.Close();
 				try {
 					XmlParserContext context = new XmlParserContext(null, null, "", XmlSpace.None);
 					// The file is already saved at this point. A validation failure only shows a
@@ -519,7 +520,8 @@ namespace AppGenGUI
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.XmlResolver = null;
 			try { xmlDoc.Load(filename); 
-				xmlDoc.Load(new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+				using (FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+					xmlDoc.Load(stream);
 			}
 			catch  { MessageBox.Show("Error loading:" + filename, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return null; }
 			TreeNode rootNode = null;
@@ -538,8 +540,8 @@ namespace AppGenGUI
 		//check to see if parents already exists in the treeview, if so, don't add it but add its children
 		private bool checkDupeParents(TreeNode tNode, TreeView tvTreeView)
 		{
-			// The search spans all levels. True means the node already exists and the caller must
-			// not add it again.
+			// The search spans all levels; its children are looked up only under the node found.
+			// True means the node already exists and the caller must not add it again.
 			TreeNode[] res = tvTreeView.Nodes.Find(tNode.Name, true);
 			//parent already exists, merge its children
 			if (res.Length != 0)
@@ -547,7 +549,7 @@ namespace AppGenGUI
 				foreach (TreeNode tn in tNode.Nodes)
 				{
 					// New children go in before Messages so that group stays last.
-					if (!checkDupeParents(tn, tvTreeView))
+					if (!checkDupeParents(tn, res[0]))
 					{
 						//clone node and add it
 						if (res[0].LastNode.Text == "Messages")  //keep messages at bottom
@@ -700,7 +702,7 @@ namespace AppGenGUI
 		private void importToCreateViewToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
             importFileDialog.Title = "Import File to Create View...";
-			importFileDialog.ShowDialog();
+			if (importFileDialog.ShowDialog() == DialogResult.Cancel) return;
 			foreach (string filename in importFileDialog.FileNames)
 				try
 				{
@@ -764,8 +766,8 @@ namespace AppGenGUI
 				case 0:	//search for familes
 					// Both sides are upper-cased, giving a case-insensitive substring match on
 					// ASCII letters. Empty text matches every family.
-					results = ddsList.SelectNodes("//FAMILY[contains(translate(@name, 'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ'), '" 
-						+ txtSearch.Text.ToUpper() + "')]");
+					results = ddsList.SelectNodes("//FAMILY[contains(translate(@name, 'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ'), " 
+						+ XPathLiteral(txtSearch.Text.ToUpper()) + ")]");
 					foreach (XmlNode xNode in results)
 					{
 						tNewNode = TreeView_CreateFamilyNode(xNode);
@@ -776,8 +778,8 @@ namespace AppGenGUI
 				//GENUS
 				case 1:	//search for genera in all xml files, compile these results into an arraylist, then search for families with these genera/products
 					ArrayList lNames = new ArrayList();
-					results = ddsList.SelectNodes("//GENUS[contains(translate(@name, 'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ'), '" 
-						+ txtSearch.Text.ToUpper() + "')]");
+					results = ddsList.SelectNodes("//GENUS[contains(translate(@name, 'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ'), " 
+						+ XPathLiteral(txtSearch.Text.ToUpper()) + ")]");
 					foreach (XmlNode genusNode in results)
 						if (!lNames.Contains(genusNode.Attributes["name"].Value))
 							lNames.Add(genusNode.Attributes["name"].Value);
@@ -788,7 +790,7 @@ namespace AppGenGUI
 
 						tGenusNode.Text = st;
 						//search for family that contain this xml file
-						results = ddsList.SelectNodes("*/FAMILY[*/GENUS[@name='" + st + "']]");
+						results = ddsList.SelectNodes("*/FAMILY[*/GENUS[@name=" + XPathLiteral(st) + "]]");
 						foreach (XmlNode genusNode in results)
 						{
 							TreeNode tFamilyNode = TreeView_CreateFamilyNode(genusNode);
@@ -796,11 +798,11 @@ namespace AppGenGUI
 						}
 						
 						//search products
-						results = ddsList.SelectNodes("*/DDS[*/*/GENUS[@name='" + st + "']]");
+						results = ddsList.SelectNodes("*/DDS[*/*/GENUS[@name=" + XPathLiteral(st) + "]]");
 						foreach (XmlNode ddsNode in results)
 						{
 							tGenusNode.Nodes.Add(ddsNode.Attributes["name"].Value, ddsNode.Attributes["name"].Value);
-							ddsNodes = ddsNode.SelectNodes("FAMILY[*/GENUS[@name='" + st + "']]");
+							ddsNodes = ddsNode.SelectNodes("FAMILY[*/GENUS[@name=" + XPathLiteral(st) + "]]");
 							foreach (XmlNode childNode in ddsNodes)
 							{
 								tGenusNode.LastNode.Nodes.Add(TreeView_CreateFamilyNode(childNode));
@@ -815,8 +817,8 @@ namespace AppGenGUI
 				case 2:
 					XmlDocument guids = new XmlDocument();
 					guids.Load(Application.StartupPath + "\\GUIDS.xml");
-					results = guids.SelectNodes("//GUID[contains(translate(@name, 'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ'),'"
-						 + txtSearch.Text.ToUpper() + "')]");
+					results = guids.SelectNodes("//GUID[contains(translate(@name, 'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ'),"
+						 + XPathLiteral(txtSearch.Text.ToUpper()) + ")]");
 					foreach (XmlNode childNode in results)
 					{
 						TreeNode productNode = new TreeNode((childNode as XmlElement).Attributes["name"].Value);
@@ -836,6 +838,12 @@ namespace AppGenGUI
 				tvSearch.TopNode = tvSearch.Nodes[0];
 			else
 				tvSearch.Nodes.Add("No results found!");
+		}
+		
+		//QUOTE TEXT AS AN XPATH STRING, JOINING THE PARTS AROUND EACH APOSTROPHE
+		private static string XPathLiteral(string text)
+		{
+			return "concat('" + text.Replace("'", "', \"'\", '") + "', '')";
 		}
 		
 		private void cmbSearch_SelectedIndexChanged(object sender, EventArgs e)

@@ -57,6 +57,21 @@ public class CreateViewTests
     }
 
     [Fact]
+    public void AFamilyMergedIntoCreateViewAddsItsMessagesToItsOwnGroup()
+    {
+        Harness h = new Harness();
+        string file = Path.Combine(Path.GetTempPath(), "Tracking.xml");
+        File.WriteAllText(file, "<FAMILY name=\"Tracking\"><MESSAGES><MSG type=\"EVT\" name=\"Status\"/></MESSAGES></FAMILY>");
+        Drop(h, h.Node("tvBrowse", "Sensor Suite", "Navigation"));
+        h.Call("LoadCreateView", file);
+
+        Drop(h, h.Node("tvBrowse", "Tracking"));
+
+        Assert.Equal(new[] { "EVT Aligned" }, Harness.Texts(h.Node("tvOutput", "Navigation", "Messages").Nodes));
+        Assert.Equal(new[] { "EVT Status", "CMD Reset" }, Harness.Texts(h.Node("tvOutput", "Tracking", "Messages").Nodes));
+    }
+
+    [Fact]
     public void DeleteRemovesItemsAFamilyLeftWithOnlyMessagesAndBlackensThemAgain()
     {
         Harness h = new Harness();
@@ -98,5 +113,15 @@ public class CreateViewTests
 
         File.WriteAllText(Path.Combine(Path.GetTempPath(), "Broken.xml"), "<DDS name=");
         Assert.Throws<XmlException>(() => h.Call("LoadCreateView", Path.Combine(Path.GetTempPath(), "Broken.xml")));
+
+        // Cancelling the import dialog imports none of the files an earlier import chose.
+        h.Get<TreeView>("tvOutput").Nodes.Clear();
+        h.Get<OpenFileDialog>("importFileDialog").FileName = file;
+        Timer cancel = new Timer();
+        cancel.Interval = 500;
+        cancel.Tick += delegate { cancel.Stop(); Application.OpenForms[Application.OpenForms.Count - 1].Close(); };
+        cancel.Start();
+        h.Call("importToCreateViewToolStripMenuItem_Click", null, null);
+        Assert.Empty(h.Get<TreeView>("tvOutput").Nodes);
     }
 }
