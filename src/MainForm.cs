@@ -360,7 +360,7 @@ namespace AppGenGUI
 				XmlTextReader schemaReader = new XmlTextReader(Application.StartupPath + "\\DDSSchema.xsd");
 				XmlValidatingReader vReader = null;
 				
-				XmlSchemaCollection rders = new XmlSchemaCollection();
+				XmlSchemaCollection schemaCollection = new XmlSchemaCollection();
 				ValidationEventHandler eventHandler = new ValidationEventHandler (ShowCompileErrors);
 				
 				XmlSchema schema = XmlSchema.Read(schemaReader, eventHandler);
@@ -370,12 +370,12 @@ namespace AppGenGUI
 					// The file is already saved at this point. A validation failure only shows a
 					// message, and the HTML is still written afterwards.
 					vReader = new XmlValidatingReader(document.InnerXml, XmlNodeType.Element, context);
-					rders.Add(schema);
+					schemaCollection.Add(schema);
 					// vReader has no ValidationEventHandler, so the first schema violation is
 					// thrown as XmlSchemaException and caught below. ShowCompileErrors only
 					// receives problems found while reading the .xsd.
 					vReader.ValidationType = ValidationType.Schema;
-					vReader.Schemas.Add(rders);
+					vReader.Schemas.Add(schemaCollection);
 				    while (vReader.Read()) {}
 				}
 				catch (XmlException xmlExecption)
@@ -475,9 +475,9 @@ namespace AppGenGUI
 			TreeNode defNode;
 			
 			//create definition nodes
-			foreach (XmlElement att in current_node.GetElementsByTagName("DEFINITION"))
+			foreach (XmlElement defElement in current_node.GetElementsByTagName("DEFINITION"))
 			{
-				defNode = TreeView_AddDefNode(att);
+				defNode = TreeView_AddDefNode(defElement);
 				if (defNode != null)
 					newDDSNode.Nodes.Add(defNode);
 			}
@@ -791,9 +791,9 @@ namespace AppGenGUI
 						tGenusNode.Text = st;
 						//search for family that contain this xml file
 						results = ddsList.SelectNodes("*/FAMILY[*/GENUS[@name=" + XPathLiteral(st) + "]]");
-						foreach (XmlNode genusNode in results)
+						foreach (XmlNode familyNode in results)
 						{
-							TreeNode tFamilyNode = TreeView_CreateFamilyNode(genusNode);
+							TreeNode tFamilyNode = TreeView_CreateFamilyNode(familyNode);
 							tGenusNode.Nodes.Add(tFamilyNode);
 						}
 						
