@@ -122,7 +122,7 @@ namespace AppGenGUI
 		//TRANSFER SELECTED NODES FROM ONE WINDOW TO ANOTHER
 		private void TransferNodes(TreeNode tNode)
 		{
-			TreeNode nodeCopy = new TreeNode();
+			TreeNode nodeCopy;
 				switch (findNodeType(tNode))
 				{
 				//COPY DEFINITION
@@ -167,7 +167,7 @@ namespace AppGenGUI
 		//PARSE NODE DATA AFTER NODE IS DROPPED
 		private void tvOutput_DragDrop(object sender, DragEventArgs e)
 		{
-			TreeNode selectedNode = new TreeNode();
+			TreeNode selectedNode;
 			if (e.Data.GetDataPresent("System.Windows.Forms.TreeNode", false))
 			{
 				selectedNode = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
@@ -248,7 +248,7 @@ namespace AppGenGUI
 				{
 					// This is a shallow clone of the MESSAGES element and its attributes only; the
 					// messages are appended one by one below.
-					newMessageList = (XmlElement)newFamily.AppendChild(rNode.SelectSingleNode("//MESSAGES").CloneNode(false));
+					newMessageList = newFamily.AppendChild(rNode.SelectSingleNode("//MESSAGES").CloneNode(false));
 					foreach (TreeNode tnTemp in tn.Nodes)
 					{
 						newNode = null;
@@ -352,8 +352,8 @@ namespace AppGenGUI
 				FileStream fs = new FileStream(saveFileDialog.FileName, FileMode.Append);
 				fs.Position = (fs.Length);
 				// Bytes 13 and 10 are CR and LF.
-				fs.WriteByte((byte)13);
-				fs.WriteByte((byte)10);
+				fs.WriteByte(13);
+				fs.WriteByte(10);
 				fs.Close();
 
 				//load schema
@@ -449,8 +449,7 @@ namespace AppGenGUI
 		//CREATE THE MESSAGES NODES WITHIN A GUI TREE NODE
 		private TreeNode TreeView_CreateMessages(XmlNode msgList)
 		{
-			TreeNode rootMessages = null;
-			rootMessages = new TreeNode("Messages");
+			TreeNode rootMessages = new TreeNode("Messages");
 			rootMessages.Name = rootMessages.Text;
 			TreeNode newMsg;
 			//create message nodes
@@ -622,9 +621,6 @@ namespace AppGenGUI
 		private void mnuDelete_Click(object sender, EventArgs e)
 		{
 			TreeNode node = tvOutput.SelectedNode;
-			TreeNode[] result;
-			if (node != null)
-				result = tvBrowse.Nodes.Find(node.Text, true);
 			switch (findNodeType(node))
 			{
 			//DEFINITION OR DDS
@@ -821,7 +817,7 @@ namespace AppGenGUI
 						 + XPathLiteral(txtSearch.Text.ToUpper()) + ")]");
 					foreach (XmlNode childNode in results)
 					{
-						TreeNode productNode = new TreeNode((childNode as XmlElement).Attributes["name"].Value);
+						TreeNode productNode = new TreeNode(childNode.Attributes["name"].Value);
 						// GUIDS.xml maps a product name to a guid value, and the DDS guid is
 						// compared case-insensitively.
 						XmlNodeList list = ddsList.SelectNodes("*/DDS[translate(@guid, 'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ') = '"
